@@ -13,6 +13,9 @@ public class SplashSceen : MonoBehaviour
 
     private void Start()
     {
+        GameConstant.PlayerProperties.DefaultPlayerProperties();
+        GameConstant.PlayerCarProperties.GetCarProperites();
+        GameConstant.GetUnlockedLevels();
         StartCoroutine(GoToMainMenu());
     }
 
