@@ -38,6 +38,14 @@ public static class Game {
 		return looks;
 	}
 
+	public static void Shows (List<string> look, params string[] lines) {
+		Xunit.Assert.Superset (lines.ToHashSet (), look.ToHashSet ());
+	}
+
+	public static void Hides (List<string> look, params string[] names) {
+		Xunit.Assert.Empty (names.Intersect (look));
+	}
+
 	public static string[] Prefs (string folder) {
 		return File.ReadAllLines (Path.Combine (folder, "PlayerPrefs.txt"));
 	}
