@@ -86,6 +86,8 @@ public class ModeSelectionControllerScript : MonoBehaviour {
         GameConstant.GameLevel = 0;
         ModeView.GetComponent<Image>().sprite = modeselectionimages[0];
         GameConstant.ModeSelection = 1;
+        Back.SetActive(false);
+        Next.SetActive(true);
         modeheaderview.GetComponent<Image>().sprite = modeheader[0];
     }
     public void OnMasterRaceMode()
@@ -93,6 +95,8 @@ public class ModeSelectionControllerScript : MonoBehaviour {
         SM.GetComponent<SoundManagerScript>().SoundToPlay("BtnClick");
         ModeView.GetComponent<Image>().sprite = modeselectionimages[2];
         GameConstant.ModeSelection = 3;
+        Next.SetActive(false);
+        Back.SetActive(true);
         // Any non-zero level makes OnSelect show Loading.
         GameConstant.GameLevel = 1;
         modeheaderview.GetComponent<Image>().sprite = modeheader[2];

@@ -44,8 +44,10 @@ public class SelectionTests {
 		Game.Hides (looks [2], "ModeNext");
 		Game.Shows (looks [3], "ModeView fill 1 sprite Mode1", "ModeNext");
 		Game.Hides (looks [3], "ModeBack");
-		Game.Shows (looks [4], "ModeView fill 1 sprite Mode3", "ModeHeader fill 1 sprite Header3");
-		Game.Shows (looks [5], "ModeView fill 1 sprite Mode1", "ModeHeader fill 1 sprite Header1");
+		Game.Shows (looks [4], "ModeView fill 1 sprite Mode3", "ModeHeader fill 1 sprite Header3", "ModeBack");
+		Game.Hides (looks [4], "ModeNext");
+		Game.Shows (looks [5], "ModeView fill 1 sprite Mode1", "ModeHeader fill 1 sprite Header1", "ModeNext");
+		Game.Hides (looks [5], "ModeBack");
 		Game.Shows (looks [6], "LevelSelection", "BoostText text \"100\"", "SpeedText text \"150\"", "EngineTorqueText text \"800\"", "BrakeText text \"2000\"", "NitrousText text \"20\"");
 		Game.Hides (looks [6], "ModeSelection");
 		Game.Shows (looks [7], "GamePlay");
