@@ -16,10 +16,10 @@ public class OpponentGameManagerScript : MonoBehaviour {
             Debug.Log(GameConstant.GameLevel);
             // Sync to the current GameLevel first so the values read below match that level.
             GameConstant.OpponentCarProperties.SynchronizeProperties(GameConstant.GameLevel);
-            CC.boost = 1f*(GameConstant.OpponentCarProperties.Boost);
-            CC.brakeTorque = 1f*(GameConstant.OpponentCarProperties.Brake);
-            CC.topSpeed = 1f*(GameConstant.OpponentCarProperties.TopSpeed);
-            CC.engineTorque = 1f*(GameConstant.OpponentCarProperties.EngineToruqe);
+            CC.boost = GameConstant.OpponentCarProperties.Boost;
+            CC.brakeTorque = GameConstant.OpponentCarProperties.Brake;
+            CC.topSpeed = GameConstant.OpponentCarProperties.TopSpeed;
+            CC.engineTorque = GameConstant.OpponentCarProperties.EngineToruqe;
         }
 	}
 	
