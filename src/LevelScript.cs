@@ -68,12 +68,11 @@ public class LevelScript : MonoBehaviour
     {
 
         // Levels form two pages of five: indices 0-4, then 5-9. levels needs at least ten entries.
-        int start = 0, end = 10;
-        for (int i = start; i < 5; i++)
+        for (int i = 0; i < 5; i++)
         {
             levels[i].SetActive(false);
         }
-        for (int i = 5; i < end; i++)
+        for (int i = 5; i < GameConstant.TotalLevels; i++)
         {
             levels[i].SetActive(true);
         }
@@ -83,19 +82,16 @@ public class LevelScript : MonoBehaviour
     public void OnPrevious()
     {
         SM.GetComponent<SoundManagerScript>().SoundToPlay("BtnClick");
+        for (int i = 0; i < 5; i++)
         {
-            int start = 0, end = 10;
-            for (int i = start; i < 5; i++)
-            {
-                levels[i].SetActive(true);
-            }
-            for (int i = 5; i < end; i++)
-            {
-                levels[i].SetActive(false);
-            }
-            Back.SetActive(false);
-            Next.SetActive(true);
+            levels[i].SetActive(true);
         }
+        for (int i = 5; i < GameConstant.TotalLevels; i++)
+        {
+            levels[i].SetActive(false);
+        }
+        Back.SetActive(false);
+        Next.SetActive(true);
     }
 
 	// Use this for initialization
@@ -107,8 +103,7 @@ public class LevelScript : MonoBehaviour
         }
         Lock.SetActive(false);
 	    // Opens on the first page, with the second page and Back hidden.
-	    int start = 5, end = 10;
-        for (int i = start; i < end; i++)
+        for (int i = 5; i < GameConstant.TotalLevels; i++)
         {
             levels[i].SetActive(false);
         }
