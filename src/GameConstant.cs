@@ -519,13 +519,13 @@ public class GameConstant : MonoBehaviour {
 	}
 
 	public static class LevelProperties {
-		public static int[] LevelPrice    =  new int[10];
-		public static int[] NoOfLaps 	  =  new int[10];
-		public static int[] NoOfOpponents =  new int[10];
+		public static int[] LevelPrice    =  new int[TotalLevels];
+		public static int[] NoOfLaps 	  =  new int[TotalLevels];
+		public static int[] NoOfOpponents =  new int[TotalLevels];
 	
 
 		public static void setLevelPrice() {
-			for (int i = 0; i < 10; i++) {
+			for (int i = 0; i < TotalLevels; i++) {
 				// Example: level 1 costs 300 and level 10 costs 3000.
 				LevelPrice [i] = 300 * ( i + 1);
 			}
