@@ -85,7 +85,7 @@ static void Build (string scene) {
 		opponent.AddComponent<RGSK.Car_Controller> ();
 		MaterialsScript paint = Add<MaterialsScript> ("PlayerCar");
 		paint.mat = new Material { name = "CarPaint" };
-		paint.texture = Enumerable.Range (1, 5).Select (i => new Texture { name = "Paint" + i }).ToArray ();
+		paint.texture = Enumerable.Range (1, GameConstant.TotaMaterial).Select (i => new Texture { name = "Paint" + i }).ToArray ();
 	}
 }
 
@@ -146,11 +146,11 @@ static void BuildMenu () {
 	level.Next = Make ("LevelNext", levels);
 	level.Lock = Make ("Lock", levels);
 	level.unlocklevel = Make ("unlocklevel", levels, false);
-	level.levels = Enumerable.Range (1, 10).Select (i => Make ("Level" + i, levels)).ToArray ();
+	level.levels = Enumerable.Range (1, GameConstant.TotalLevels).Select (i => Make ("Level" + i, levels)).ToArray ();
 	level.SM = sound;
 	level.Alert = Make ("LevelAlert", levels, false);
 	level.AlertError = Add<Text> ("LevelAlertText", level.Alert);
-	level.levelimages = Sprites ("Level", 10);
+	level.levelimages = Sprites ("Level", GameConstant.TotalLevels);
 	level.leveImage = Add<Image> ("LevelImage", levels);
 	level.leveImage.sprite = level.levelimages [0];
 
